@@ -27,7 +27,7 @@ namespace AimPunchAdjustment
             // Binding must finish before patching, because until then the multiplier field is zero
             // and any Enable call would wipe out the kick.
             Configuration.CreateAndBindAll();
-            new Harmony(MODNAME).PatchAll(typeof(AimPunchPatches));
+            new Harmony(MODNAME).CreateClassProcessor(typeof(AimPunchPatches)).Patch();
             Log.LogMessage($"Loaded {MODNAME}");
         }
     }
