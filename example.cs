@@ -7,4 +7,5 @@ BepInEx.Paths.ConfigPath = args[0];
 new Loader().Load();
 var camera = new FPSCamera { m_punchAmountMax = float.Parse(args[1]) };
 camera.Enable();
+camera.Enable();
 Console.WriteLine(camera.m_punchAmountMax);

@@ -3,6 +3,7 @@ using BepInEx.Configuration;
 using BepInEx.IL2CPP;
 using HarmonyLib;
 
+using System.Collections.Generic;
 using System.IO;
 
 namespace AimPunchAdjustment
@@ -34,13 +35,15 @@ namespace AimPunchAdjustment
 
     internal class AimPunchPatches
     {
+        private static readonly HashSet<FPSCamera> Scaled = new();
+
         [HarmonyPatch(typeof(FPSCamera), nameof(FPSCamera.Enable))]
         [HarmonyPrefix]
         public static void OnCameraEnable(FPSCamera __instance)
         {   
-            // This runs before Enable on every call and scales the current value, so repeated
-            // enables compound: two calls at 0.33 leave about 0.109 of the original maximum.
-            __instance.m_punchAmountMax *= Configuration.AimPunchMultiplier;
+            // Each camera is scaled once, however often the game enables it.
+            if (Scaled.Add(__instance))
+                __instance.m_punchAmountMax *= Configuration.AimPunchMultiplier;
         }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for the BepInEx mod loader (not served here): only the members the plugin calls.
-// ConfigFile reads and writes its file for real, through ini-parser-netstandard.
+// Stand-in for the BepInEx mod loader (not served here): the members the plugin calls.
+// ConfigFile reads and writes its file through ini-parser-netstandard.
 using System;
 using System.Globalization;
 using System.IO;

@@ -12,6 +12,7 @@ public class PluginTests
         new Loader().Load();
         var camera = new FPSCamera { m_punchAmountMax = 3 };
         camera.Enable();
+        camera.Enable();
         Assert.Equal(0.99f, camera.m_punchAmountMax, 4);
         Assert.Contains("AimPunchMultiplier = 0.33", File.ReadAllText(Paths.ConfigPath + "/AimPunchAdjustment.cfg"));
     }
@@ -20,7 +21,7 @@ public class PluginTests
     public void BindReadsValueFromFile()
     {
         Paths.ConfigPath = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Paths.ConfigPath + "/AimPunchAdjustment.cfg", "[General Settings]\n# Setting type: Single\nAimPunchMultiplier = 0.5");
+        File.WriteAllText(Paths.ConfigPath + "/AimPunchAdjustment.cfg", "[General Settings]\n# Single\nAimPunchMultiplier = 0.5");
         Configuration.CreateAndBindAll();
         Assert.Equal(0.5f, Configuration.AimPunchMultiplier);
     }
