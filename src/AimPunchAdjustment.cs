@@ -9,7 +9,7 @@ using System.IO;
 namespace AimPunchAdjustment
 {
 
-    [BepInPlugin("com.Jalvora.AimPunchAdjustment", "AimPunchAdjustment", "1.0.0")]
+    [BepInPlugin(GUID, MODNAME, VERSION)]
     [BepInDependency("dev.gtfomodding.gtfo-api", BepInDependency.DependencyFlags.HardDependency)]
 
     public class Loader : BasePlugin
